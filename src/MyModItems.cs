@@ -35,7 +35,7 @@ namespace VALKYRIEREDUX
 
         {
             Item item = new Item() { name = null, Kind = Item.kind.Other };
-            items.TryGetValue(name, out item);
+            if (items.TryGetValue(name, out Item found)) item = found;
             return (item);
         }
     }

@@ -72,6 +72,6 @@ public class ValkyriesTests
         items.AddItem(new Item { name = "Valkyrie", Kind = Item.kind.Unit });
         Assert.Same(items, MyModItems.GetInstance());
         Assert.Equal(Item.kind.Unit, items.GetItem("Valkyrie").Kind);
-        Assert.Null(items.GetItem("Berserker"));
+        Assert.Equal(Item.kind.Other, items.GetItem("Berserker").Kind);
     }
 }
