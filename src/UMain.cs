@@ -21,8 +21,8 @@ namespace VALKYRIEREDUX
             {
                 unit.holdinigWithTwoHands = false;
                 SLMATool.UnitCost(unit, 500);
-                unit.RightWeapon = (GameObject)(SLMALoader.SDic["weapons"]["M16"]);
-                unit.LeftWeapon = (GameObject)(SLMALoader.SDic["weapons"]["M16"]);
+                unit.RightWeapon = SLMALoader.SDic["weapons"]["M16"];
+                unit.LeftWeapon = SLMALoader.SDic["weapons"]["M16"];
             }
 
         }
@@ -64,7 +64,7 @@ namespace VALKYRIEREDUX
             {
                 foreach(MeshRenderer r in weapon.GetComponentsInChildren<MeshRenderer>())
                 {
-                    r.materials = new Material[] { (Material)SLMALoader.SDic["materials"]["Glow_Neon_Red_212484"]};
+                    r.materials = new Material[] { SLMALoader.SDic["materials"]["Glow_Neon_Red_212484"]};
                 }
                 range.numberOfObjects = 3;
                 range.spread = 12;
